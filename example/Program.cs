@@ -1,4 +1,4 @@
-// Does Unity's part for the scripts: lists their menu entries, makes the objects, fills the fields and delivers Awake, OnEnable and Update.
+// Does Unity's part: lists the menu entries, makes the objects, fills the fields, sends Awake, OnEnable and Update.
 using System;
 using System.Reflection;
 using UnityEngine;

@@ -7,7 +7,7 @@ public class LTTextSlideInTests
 {
     static readonly Vector3 start = new Vector3(0, -100, 0), end = new Vector3(0, 100, 0);
 
-    // as the host does: add the components, set the fields, Awake, OnEnable
+    // as the host does
     static LTTextSlideIn Make(LTTextSlideIn.SLIDEMODE mode = LTTextSlideIn.SLIDEMODE.DISTANCE, bool graphic = true, bool startOnEnable = true, float delay = 0)
     {
         GameObject go = new GameObject("text");
@@ -17,8 +17,8 @@ public class LTTextSlideInTests
         slide.startPos = start;
         slide.endPos = end;
         slide.timeCount = 1;
-        slide.startSpeed = 100;
-        slide.maxSpeed = 300;
+        slide.startSpeed = mode == LTTextSlideIn.SLIDEMODE.TIME ? 0 : 100;
+        slide.maxSpeed = 1;
         slide.timeToStart = delay;
         slide.mSlideMode = mode;
         slide.startOnEnable = startOnEnable;
@@ -38,15 +38,16 @@ public class LTTextSlideInTests
 
     static float Alpha(LTTextSlideIn slide) => slide.GetComponent<Graphic>().canvasRenderer.GetAlpha();
 
-    [Fact]
-    public void SlidesInThenOut()
+    [Theory]
+    [InlineData(LTTextSlideIn.SLIDEMODE.DISTANCE)]
+    [InlineData(LTTextSlideIn.SLIDEMODE.TIME)]
+    public void SlidesInThenOut(LTTextSlideIn.SLIDEMODE mode)
     {
-        LTTextSlideIn slide = Make();
+        LTTextSlideIn slide = Make(mode);
         Assert.Equal(LTTextSlideIn.STATUS.Intro, slide.mStatus);
         Frames(slide, 5);
-        float y = slide.transform.localPosition.y, alpha = Alpha(slide);
-        Assert.True(y > start.y && y < end.y);
-        Assert.True(alpha > 0 && alpha < 1);
+        Assert.InRange(slide.transform.localPosition.y, start.y + 1, end.y - 1);
+        Assert.InRange(Alpha(slide), 0.01f, 0.99f);
         Frames(slide);
         Assert.Equal(end, slide.transform.localPosition);
         Assert.Equal(1, Alpha(slide));
@@ -54,6 +55,8 @@ public class LTTextSlideInTests
         Assert.False(slide.enabled);
 
         slide.startOutro();
+        Frames(slide, 3);
+        Assert.InRange(slide.transform.localPosition.y, start.y + 1, end.y - 1);
         Frames(slide);
         Assert.Equal(start, slide.transform.localPosition);
         Assert.Equal(0, Alpha(slide));
@@ -61,7 +64,6 @@ public class LTTextSlideInTests
     }
 
     [Theory]
-    [InlineData(LTTextSlideIn.SLIDEMODE.TIME, true)]
     [InlineData(LTTextSlideIn.SLIDEMODE.ACCELERATE, true)]
     [InlineData(LTTextSlideIn.SLIDEMODE.DISTANCE, false)]
     public void IntroEndsAtEndPosInEachModeAndWithoutAGraphic(LTTextSlideIn.SLIDEMODE mode, bool graphic)
@@ -83,11 +85,14 @@ public class LTTextSlideInTests
     }
 
     [Fact]
-    public void WithoutStartOnEnableItDisablesItselfAndStaysHidden()
+    public void WithoutStartOnEnableItDisablesItselfUntilStartIntro()
     {
         LTTextSlideIn slide = Make(startOnEnable: false);
         Assert.False(slide.enabled);
         Assert.Equal(LTTextSlideIn.STATUS.Hide, slide.mStatus);
+        slide.startIntro();
+        Frames(slide);
+        Assert.Equal(LTTextSlideIn.STATUS.Show, slide.mStatus);
     }
 }
 

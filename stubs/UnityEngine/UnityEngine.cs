@@ -15,11 +15,25 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
+        internal void Send(string methodName) => GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)?.Invoke(this, null);
     }
 
     public class Behaviour : Component
     {
-        public bool enabled { get; set; } = true;
+        private bool isEnabled = true;
+
+        // as in Unity, enabling calls OnEnable at once
+        public bool enabled
+        {
+            get => isEnabled;
+            set
+            {
+                bool enabling = value && !isEnabled;
+                isEnabled = value;
+                if (enabling)
+                    Send("OnEnable");
+            }
+        }
     }
 
     public class MonoBehaviour : Behaviour
@@ -56,7 +70,7 @@ namespace UnityEngine
         public void SendMessage(string methodName)
         {
             foreach (Component c in components.ToArray())
-                c.GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)?.Invoke(c, null);
+                c.Send(methodName);
         }
     }
 

@@ -59,6 +59,8 @@ public class LTTextSlideIn : MonoBehaviour
 
     private float speed;  // current speed
 
+    private bool starting;  // startIntro/startOutro are enabling this component
+
     void Awake()
     {
         distance = (endPos - startPos).sqrMagnitude;
@@ -88,7 +90,7 @@ public class LTTextSlideIn : MonoBehaviour
             reset();
         if (startOnEnable)
             startIntro();
-        else
+        else if (!starting)
             enabled = false;
     }
 
@@ -135,7 +137,7 @@ public class LTTextSlideIn : MonoBehaviour
 
         if (mSlideMode == SLIDEMODE.TIME)
         {
-            speed = speed * (1 + slideAcceleration);
+            speed = speed + slideAcceleration * deltaTime;
             temp = speed * this.deltaTime / timeCount;
         }
         else
@@ -175,7 +177,9 @@ public class LTTextSlideIn : MonoBehaviour
 
     public void startIntro()
     {
+        starting = true;
         enabled = true;
+        starting = false;
         mStatus = STATUS.Intro;
         deltaTime = 0;
 
@@ -196,7 +200,9 @@ public class LTTextSlideIn : MonoBehaviour
 
     public void startOutro()
     {
+        starting = true;
         enabled = true;
+        starting = false;
         mStatus = STATUS.Outro;
         deltaTime = 0;
 
@@ -205,7 +211,7 @@ public class LTTextSlideIn : MonoBehaviour
         oriPos = endPos;
         oriAlpha = endAlpha;
 
-        speed = -maxSpeed;
+        speed = maxSpeed;
 
         different = destPos - oriPos;
         transform.localPosition = oriPos;
