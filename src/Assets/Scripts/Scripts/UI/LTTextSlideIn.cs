@@ -41,7 +41,7 @@ public class LTTextSlideIn : MonoBehaviour
 
     private float startTime;
 
-    private float deltaTime;
+    private float elapsedTime;
 
     private float slideAcceleration;
 
@@ -111,7 +111,7 @@ public class LTTextSlideIn : MonoBehaviour
     {
         speed = startSpeed;
         startTime = timeToStart;
-        deltaTime = 0;
+        elapsedTime = 0;
 
         destPos = endPos;
         oriPos = startPos;
@@ -130,7 +130,7 @@ public class LTTextSlideIn : MonoBehaviour
             return;
         }
 
-        this.deltaTime += deltaTime;
+        elapsedTime += deltaTime;
         Vector3 pos;
         float alpha;
         float temp;
@@ -138,11 +138,11 @@ public class LTTextSlideIn : MonoBehaviour
         if (mSlideMode == SLIDEMODE.TIME)
         {
             speed = speed + slideAcceleration * deltaTime;
-            temp = speed * this.deltaTime / timeCount;
+            temp = speed * elapsedTime / timeCount;
         }
         else
         {
-            float moveOffSet = startSpeed * this.deltaTime + slideAcceleration * Mathf.Pow(this.deltaTime, 2) / 2;
+            float moveOffSet = startSpeed * elapsedTime + slideAcceleration * Mathf.Pow(elapsedTime, 2) / 2;
             temp = moveOffSet / distance;
         }
 
@@ -181,7 +181,7 @@ public class LTTextSlideIn : MonoBehaviour
         enabled = true;
         starting = false;
         mStatus = STATUS.Intro;
-        deltaTime = 0;
+        elapsedTime = 0;
 
         destPos = endPos;
         destAlpha = endAlpha;
@@ -204,7 +204,7 @@ public class LTTextSlideIn : MonoBehaviour
         enabled = true;
         starting = false;
         mStatus = STATUS.Outro;
-        deltaTime = 0;
+        elapsedTime = 0;
 
         destPos = startPos;
         destAlpha = startAlpha;
