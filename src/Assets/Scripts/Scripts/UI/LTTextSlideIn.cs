@@ -133,22 +133,22 @@ public class LTTextSlideIn : MonoBehaviour
         elapsedTime += deltaTime;
         Vector3 pos;
         float alpha;
-        float temp;
+        float progress;
 
         if (mSlideMode == SLIDEMODE.TIME)
         {
             speed = speed + slideAcceleration * deltaTime;
-            temp = speed * elapsedTime / timeCount;
+            progress = speed * elapsedTime / timeCount;
         }
         else
         {
             float moveOffSet = startSpeed * elapsedTime + slideAcceleration * Mathf.Pow(elapsedTime, 2) / 2;
-            temp = moveOffSet / distance;
+            progress = moveOffSet / distance;
         }
 
-        pos = Vector3.Lerp(oriPos, destPos, temp);
-        alpha = Mathf.Lerp(oriAlpha, destAlpha, temp);
-        if (Mathf.Abs(temp) >= 1)
+        pos = Vector3.Lerp(oriPos, destPos, progress);
+        alpha = Mathf.Lerp(oriAlpha, destAlpha, progress);
+        if (Mathf.Abs(progress) >= 1)
         {
             transform.localPosition = destPos;
             if (widget != null)
