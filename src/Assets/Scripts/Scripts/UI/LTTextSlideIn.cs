@@ -37,7 +37,7 @@ public class LTTextSlideIn : MonoBehaviour
     public STATUS mStatus = STATUS.Hide;
     public SLIDEMODE mSlideMode = SLIDEMODE.TIME;
 
-    private Vector3 different;
+    private Vector3 difference;
 
     private float startTime;
 
@@ -190,7 +190,7 @@ public class LTTextSlideIn : MonoBehaviour
 
         speed = startSpeed;
 
-        different = destPos - oriPos;
+        difference = destPos - oriPos;
         transform.localPosition = oriPos;
         if (widget != null)
         {
@@ -213,7 +213,7 @@ public class LTTextSlideIn : MonoBehaviour
 
         speed = maxSpeed;
 
-        different = destPos - oriPos;
+        difference = destPos - oriPos;
         transform.localPosition = oriPos;
         if (widget != null)
         {
